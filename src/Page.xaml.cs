@@ -70,8 +70,7 @@ namespace SilverlightApplication1
         {
             // Stop rewinds to the start so every marker from the beginning fires again.
             this.MediaEl.Stop();
-            // Markers are added on each click and never cleared, so repeated clicks add duplicates
-            // and each boundary then fires once per click.
+            this.MediaEl.Markers.Clear();
             AddMarker();
             this.MediaEl.Play();
         }
