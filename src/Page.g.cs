@@ -9,7 +9,7 @@ namespace SilverlightApplication1
     public partial class Page
     {
         internal MediaElement MediaEl;
-        internal Canvas CommentCanas;
+        internal Canvas CommentCanvas;
         internal Rectangle path;
         internal TextBlock CommentText;
 
@@ -17,7 +17,7 @@ namespace SilverlightApplication1
         {
             Application.LoadComponent(this, new Uri("/SilverlightApplication1;component/Page.xaml", UriKind.Relative));
             this.MediaEl = (MediaElement)this.FindName("MediaEl");
-            this.CommentCanas = (Canvas)this.FindName("CommentCanas");
+            this.CommentCanvas = (Canvas)this.FindName("CommentCanvas");
             this.path = (Rectangle)this.FindName("path");
             this.CommentText = (TextBlock)this.FindName("CommentText");
         }

@@ -49,7 +49,7 @@ namespace SilverlightApplication1
 
                     if (info != null)
                     {
-                        this.CommentCanas.Visibility = System.Windows.Visibility.Visible;
+                        this.CommentCanvas.Visibility = System.Windows.Visibility.Visible;
                         // Position is read when the event fires, so it can be a little past the
                         // marker's own Time.
                         this.CommentText.Text = info.Message + " TimeSpan:" + MediaEl.Position.ToString();
@@ -60,7 +60,7 @@ namespace SilverlightApplication1
                 {
                     // An End marker hides the overlay whatever Id it carries, so overlapping time
                     // ranges would cut each other short.
-                    this.CommentCanas.Visibility = System.Windows.Visibility.Collapsed;
+                    this.CommentCanvas.Visibility = System.Windows.Visibility.Collapsed;
                     this.CommentText.Text = string.Empty;
                 }
             }

@@ -17,7 +17,7 @@ public class AppTests
 
     private static void AssertOverlay(Page page, Visibility visibility, string text)
     {
-        Assert.Equal(visibility, ((Canvas)page.FindName("CommentCanas")).Visibility);
+        Assert.Equal(visibility, ((Canvas)page.FindName("CommentCanvas")).Visibility);
         Assert.Equal(text, ((TextBlock)page.FindName("CommentText")).Text);
     }
 
