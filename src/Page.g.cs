@@ -10,7 +10,7 @@ namespace SilverlightApplication1
     {
         internal MediaElement MediaEl;
         internal Canvas CommentCanvas;
-        internal Rectangle path;
+        internal Rectangle CommentBackground;
         internal TextBlock CommentText;
 
         private void InitializeComponent()
@@ -18,7 +18,7 @@ namespace SilverlightApplication1
             Application.LoadComponent(this, new Uri("/SilverlightApplication1;component/Page.xaml", UriKind.Relative));
             this.MediaEl = (MediaElement)this.FindName("MediaEl");
             this.CommentCanvas = (Canvas)this.FindName("CommentCanvas");
-            this.path = (Rectangle)this.FindName("path");
+            this.CommentBackground = (Rectangle)this.FindName("CommentBackground");
             this.CommentText = (TextBlock)this.FindName("CommentText");
         }
     }
