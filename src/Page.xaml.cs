@@ -79,8 +79,8 @@ namespace SilverlightApplication1
         {
             foreach (var item in this.list)
             {
-                this.MediaEl.Markers.Add(new TimelineMarker() { Time = TimeSpan.FromSeconds(item.InTime), Type = item.Id.ToString() + ":Start", Text = "Test" });
-                this.MediaEl.Markers.Add(new TimelineMarker() { Time = TimeSpan.FromSeconds(item.OutTime), Type = item.Id.ToString() + ":End", Text = "Test" });
+                this.MediaEl.Markers.Add(new TimelineMarker() { Time = TimeSpan.FromSeconds(item.InTime), Type = item.Id + ":Start", Text = "Test" });
+                this.MediaEl.Markers.Add(new TimelineMarker() { Time = TimeSpan.FromSeconds(item.OutTime), Type = item.Id + ":End", Text = "Test" });
             }
             
         }
